@@ -46,15 +46,15 @@ namespace WebsiteMonitor
                     DateTime currentDate = System.DateTime.Now;
                     // Fixed en-US culture so the stored post date has the same text whatever the
                     // machine's locale.
-                    System.Globalization.DateTimeFormatInfo formatInfo = SupportClass.GetDateTimeFormatInstance((int)SupportClass.DateTimeFormat.MEDIUM_DATE_PATTERN, (int)SupportClass.DateTimeFormat.SHORT_TIME_PATTERN, new System.Globalization.CultureInfo("en-US"));
+                    System.Globalization.DateTimeFormatInfo formatInfo = SupportClass1.GetDateTimeFormatInstance((int)SupportClass1.DateTimeFormat.MEDIUM_DATE_PATTERN, (int)SupportClass1.DateTimeFormat.SHORT_TIME_PATTERN, new System.Globalization.CultureInfo("en-US"));
                     if (mode.Equals(REGISTER))
                     {
                         RegistrationWebsiteMonitor.Registered = true;
-                        RegistrationWebsiteMonitor.PostDate = SupportClass.FormatDateTime(formatInfo, currentDate);
+                        RegistrationWebsiteMonitor.PostDate = SupportClass1.FormatDateTime(formatInfo, currentDate);
                     }
                     else if (mode.Equals(USAGE))
                     {
-                        RegistrationWebsiteMonitor.PostDate = SupportClass.FormatDateTime(formatInfo, currentDate);
+                        RegistrationWebsiteMonitor.PostDate = SupportClass1.FormatDateTime(formatInfo, currentDate);
                     }
                     else if (mode.Equals(INSTALL))
                     {
@@ -67,7 +67,7 @@ namespace WebsiteMonitor
                     FileInfo file = new FileInfo(ruta);
                     if (!File.Exists(file.FullName))
                     {
-                        SupportClass.FileSupport.CreateNewFile(file);
+                        SupportClass1.FileSupport.CreateNewFile(file);
                     }
                     
                     // Appends, so each successful report adds one line; the file is created first
@@ -84,7 +84,7 @@ namespace WebsiteMonitor
                     file = new FileInfo(ruta);
                     if (!File.Exists(file.FullName))
                     {
-                        SupportClass.FileSupport.CreateNewFile(file);
+                        SupportClass1.FileSupport.CreateNewFile(file);
                     }
                   
                     storeMessages = new StreamWriter(ruta, true, System.Text.Encoding.Default);

@@ -154,7 +154,7 @@ namespace WebsiteMonitor.lib
 		
 		public static System.String[] getTaskParameters(System.String taskPath)
 		{
-			System.String[] result = new System.String[51];
+			System.String[] result = new System.String[Task.PARAMETERS.Length];
 			try
 			{
 				NameValueCollection data = UtilityMethods.loadProperties(taskPath);
