@@ -96,24 +96,23 @@ namespace WebsiteMonitor
                 }
 
                 string next = unspideredList[0].ToString();
-                // A queued URL that was already spidered ends the whole run rather than being
-                // skipped. The queue keeps its remaining entries, but no further pages are fetched
-                // in this call.
+                // A queued URL that was already spidered is skipped. When it was the last one, the
+                // run ends here.
                 if (arraylistContains(spideredList, next))
                 {
                     unspideredList.RemoveAt(0);
                     if (unspideredList.Count == 0)
                     {
                         Log.log(logfile, "Finished.  No more links to spider.. ");
+                        updateFinalStatistics();
+                        return;
                     }
-                    updateFinalStatistics();
-                    return;
+                    continue;
                 }
 
-                // Uses ">" so one page more than maxPagesToSpider is fetched before stopping. With
-                // a limit of 10, the run stops when the 12th page is about to load, after 11 have
-                // been spidered.
-                if (spideredList.Count > maxPagesToSpider)
+                // With a limit of 10, the run stops when the 11th page is about to load, after 10
+                // have been spidered.
+                if (spideredList.Count >= maxPagesToSpider)
                 {
                     unspideredList.Clear();
                     websiteMonitor.updateStatusLabel("Site: " + site + " , Stopped because maximum page limit reached: " + Convert.ToString( maxPagesToSpider ) );
@@ -293,9 +292,10 @@ namespace WebsiteMonitor
                             }
                         }
 
-                        // The domain test is a substring match on the whole URL. A foreign host
-                        // whose address merely contains the domain text also passes.
-                        if (link.Contains(domain) && link.StartsWith("http"))
+                        // The domain is matched against the link's host: the host itself or one of
+                        // its sub-domains.
+                        Uri linkUri;
+                        if (link.StartsWith("http") && Uri.TryCreate(link, UriKind.Absolute, out linkUri) && (linkUri.Host.Equals(domain) || linkUri.Host.EndsWith("." + domain)))
                         {
                             websiteMonitor.updateStatusLabel("Site: " + site + " , pages left: " + Convert.ToString(unspideredList.Count) + " , current page: " + Convert.ToString(spideredList.Count) + ", link/total + " + Convert.ToString(i) + "/" + Convert.ToString(count) + " , link: " + link);
 
@@ -749,9 +749,7 @@ namespace WebsiteMonitor
                 }
             }
 
-            // Subtracts one, so the start page is not counted. An empty spideredList reduces the
-            // total by one.
-            totalPages = totalPages + (spideredList.Count - 1);
+            totalPages = totalPages + spideredList.Count;
 
             nvc.Set("TotalPagesMonitored", Convert.ToString(totalPages));
 

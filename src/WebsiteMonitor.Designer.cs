@@ -42,6 +42,7 @@ namespace WebsiteMonitor
 			this.runAllButton = new System.Windows.Forms.ToolStripButton();
 			this.stopButton = new System.Windows.Forms.ToolStripButton();
 			this.scheduleButton = new System.Windows.Forms.ToolStripButton();
+			this.favoritesButton = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
 			this.helpButton = new System.Windows.Forms.ToolStripButton();
 			this.feedbackButton = new System.Windows.Forms.ToolStripButton();
@@ -156,6 +157,7 @@ namespace WebsiteMonitor
             this.runAllButton,
             this.stopButton,
             this.scheduleButton,
+            this.favoritesButton,
             this.toolStripSeparator2,
             this.helpButton,
             this.feedbackButton,
@@ -217,6 +219,17 @@ namespace WebsiteMonitor
 			this.scheduleButton.Text = "Schedule";
 			this.scheduleButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
 			this.scheduleButton.Click += new System.EventHandler(this.scheduleButton_Click);
+			// 
+			// favoritesButton
+			// 
+			this.favoritesButton.Image = global::WebsiteMonitor.Properties.Resources.favorites_add;
+			this.favoritesButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+			this.favoritesButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.favoritesButton.Name = "favoritesButton";
+			this.favoritesButton.Size = new System.Drawing.Size(60, 43);
+			this.favoritesButton.Text = "Favorites";
+			this.favoritesButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.favoritesButton.Click += new System.EventHandler(this.favoritesButton_Click);
 			// 
 			// toolStripSeparator2
 			// 

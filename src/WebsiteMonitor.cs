@@ -56,6 +56,7 @@ namespace WebsiteMonitor
 		private System.Windows.Forms.ToolStripMenuItem FileMenuRestoreSettings;
 		private System.Windows.Forms.ToolStripDropDownButton statusBarHelpButton;
 		private System.Windows.Forms.ToolStripButton scheduleButton;
+		private System.Windows.Forms.ToolStripButton favoritesButton;
 		private System.Windows.Forms.ToolStripButton toolStripLogButton;
 		private ToolStripButton stopButton;
 		private ToolStripMenuItem aboutToolStripMenuItem;
@@ -550,8 +551,8 @@ namespace WebsiteMonitor
 				{
 					System.IO.FileInfo selection = new System.IO.FileInfo(selectedFilepath);
 					string oldTitle = selection.Name;
-					string oldPath = lib.Paths.CACHE_FOLDER + System.IO.Path.DirectorySeparatorChar + oldTitle;
-					string newPath = lib.Paths.CACHE_FOLDER + System.IO.Path.DirectorySeparatorChar + newName;
+					string oldPath = new FennovanSpider().getTreeCacheFolder(oldTitle);
+					string newPath = new FennovanSpider().getTreeCacheFolder(newName);
 					// Directory.Move and File.Move fail when the target exists, so any cache or
 					// variables entry already holding the new name is deleted first.
 					if (Directory.Exists(newPath)) Directory.Delete(newPath, true);
@@ -601,9 +602,9 @@ namespace WebsiteMonitor
 				System.Windows.Forms.MessageBox.Show("Please select site or folder to move");
 				return;
 			}
-			// Each listed folder path is cut after "\data\", so the dialog shows paths relative to
-			// DATA_FOLDER. For example, "C:\App\data\sites\shop" becomes "sites\shop".
-			string relativePath = "\\data\\";
+			// Each listed folder path is cut after "<separator>data<separator>", so the dialog shows
+			// paths relative to DATA_FOLDER. For example, "C:\App\data\sites\shop" becomes "sites\shop".
+			string relativePath = lib.Paths.dir_sep + "data" + lib.Paths.dir_sep;
 			FileInfo rootDir = new System.IO.FileInfo(lib.Paths.SITES_FOLDER);
 			RecursiveList recList = new RecursiveList();
 			recList.listFolders(rootDir);
@@ -640,9 +641,8 @@ namespace WebsiteMonitor
 					// move element
 					// if selected element is a folder:
 					string selectedElement = getSitesFilepath(selectedSourceElement);
-					// "" from the file lookup means the selection is a folder. Folders are matched
-					// by the end of their path, so every listed folder whose path ends with the
-					// selected name is moved.
+					// "" from the file lookup means the selection is a folder. Only the listed
+					// folder whose full path is the selected node's path is moved.
 					if (selectedElement.Equals(""))
 					{
 						try
@@ -650,7 +650,7 @@ namespace WebsiteMonitor
 							for (int i = 0; i < list.Count; i++)
 							{
 								string currentFolder = list[i].ToString();
-								if (currentFolder.EndsWith(selectedSourceElement))
+								if (currentFolder.Equals(new DirectoryInfo(lib.Paths.DATA_FOLDER + lib.Paths.dir_sep + siteTree.SelectedNode.FullPath).FullName))
 								{
 									DirectoryInfo dir = new DirectoryInfo(currentFolder);
 									if (dir.Exists)
@@ -872,6 +872,11 @@ namespace WebsiteMonitor
 		private void scheduleButton_Click(object sender, System.EventArgs e)
 		{
 			new ScheduleWindow().Show();
+		}
+
+		private void favoritesButton_Click(object sender, System.EventArgs e)
+		{
+			new Favorites().Show();
 		}
 
 		private void toolStripLogButton_Click(object sender, System.EventArgs e)
