@@ -1,0 +1,75 @@
+using System.Collections.Specialized;
+using System.IO;
+using System.Windows.Forms;
+using WebsiteMonitor.lib;
+using Xunit;
+
+namespace WebsiteMonitor.Tests
+{
+	public class MainWindowTests
+	{
+		private static readonly string sep = Path.DirectorySeparatorChar.ToString();
+
+		public MainWindowTests()
+		{
+			TestData.Reset();
+		}
+
+		[Fact]
+		public void StartShowsTheGreetingTotalsAndTrialEnd()
+		{
+			TestData.WriteSite("shop" + sep + "alpha", "http://a.example/");
+			TestData.WriteSite("shop" + sep + "beta", "http://b.example/");
+			File.WriteAllText(TestData.VariablesFile("alpha"), "LastRun=1/1/2026 10:00:00 AM\nUpdated_httpSCOLONFSLASHFSLASHa.exampleFSLASH=1/1/2026 10:00:00 AM\nUpdated_httpSCOLONFSLASHFSLASHa.exampleFSLASHb.html=1/1/2026 10:00:00 AM\n");
+			File.WriteAllText(TestData.VariablesFile("overall_statistics_file"), "TotalPagesMonitored=2\nTotalSiteRuns=1\n");
+
+			CollectDataWebsiteMonitor totals = new CollectDataWebsiteMonitor();
+			Assert.Equal("2", totals.GetSites());
+			Assert.Equal("2", totals.GetPages());
+			Assert.Equal("1", totals.GetSiteRuns());
+			Assert.Equal("2", totals.GetPagesMonitored());
+
+			using (WebsiteMonitor main = new WebsiteMonitor())
+			{
+				string status = ((StatusStrip)main.Controls["statusStrip1"]).Items[1].Text;
+				Assert.Equal("Welcome back.  Total Sites = 2, Total Pages = 2, Total Site Runs = 1, Total Pages Monitored = 2", status);
+				string licence = ((ToolStrip)main.Controls["mainToolBar"]).Items["licenseLabel"].Text;
+				Assert.Equal("Trial period expires on: " + RegistrationWebsiteMonitor.InstallDate.AddDays(15).ToString(), licence);
+			}
+		}
+
+		[Fact]
+		public void NodePathsNameTheirFilesBelowTheDataFolder()
+		{
+			string site = TestData.WriteSite("shop" + sep + "alpha", "http://a.example/");
+			Directory.CreateDirectory(Paths.SITES_FOLDER + sep + "empty");
+
+			SiteTreeView tree = new SiteTreeView(null);
+			tree.Load(Paths.SITES_FOLDER);
+
+			TreeNode root = tree.Nodes[0];
+			Assert.Equal("sites", root.Text);
+			TreeNode shop = root.Nodes[1];
+			TreeNode alpha = shop.Nodes[0];
+			Assert.Equal("alpha", alpha.Text);
+			Assert.True(File.Exists(Paths.DATA_FOLDER + Paths.dir_sep + alpha.FullPath));
+			Assert.Equal(new FileInfo(site).FullName, new FileInfo(Paths.DATA_FOLDER + Paths.dir_sep + alpha.FullPath).FullName);
+			Assert.True(Directory.Exists(Paths.DATA_FOLDER + Paths.dir_sep + root.Nodes[0].FullPath));
+		}
+
+		[Fact]
+		public void SiteParameterIsWrittenToTheSiteFileInASubFolder()
+		{
+			string site = TestData.WriteSite("shop" + sep + "deep" + sep + "alpha", "http://a.example/");
+
+			Assert.Equal(new FileInfo(site).FullName, WebsiteMonitor.getSitesFilepath("alpha"));
+			Assert.Equal("", WebsiteMonitor.getSitesFilepath("nosuchsite"));
+
+			WebsiteMonitor.writeSiteParameter("alpha", Task.PARAMETERS[3], "7");
+
+			NameValueCollection props = UtilityMethods.loadProperties(site);
+			Assert.Equal("7", props[Task.PARAMETERS[3]]);
+			Assert.Equal("http://a.example/", props[Task.PARAMETERS[1]]);
+		}
+	}
+}
