@@ -17,7 +17,7 @@ namespace WebsiteMonitor.Tests
 		public CrawlTests()
 		{
 			TestData.Reset();
-			TestData.DeleteCache("local");
+			TestData.DeleteCache("wmtest_site");
 			main = new WebsiteMonitor();
 			string root = web.Root.TrimEnd('/');
 			string index = "<html><body><a href=\"" + root + "\">home</a> <a href=\"page2.html\">2</a> <a href=\"sub/page3.html\">3</a>"
@@ -35,12 +35,13 @@ namespace WebsiteMonitor.Tests
 		{
 			main.Dispose();
 			web.Dispose();
-			TestData.DeleteCache("local");
+			TestData.DeleteCache("wmtest_site");
+			TestData.DeleteCache("wmtest_recent");
 		}
 
 		private string cached(string path)
 		{
-			return TestData.CacheFolder("local") + Path.DirectorySeparatorChar + path.Replace('/', Path.DirectorySeparatorChar);
+			return TestData.CacheFolder("wmtest_site") + Path.DirectorySeparatorChar + path.Replace('/', Path.DirectorySeparatorChar);
 		}
 
 		private string updated(NameValueCollection vars, string path)
@@ -51,9 +52,9 @@ namespace WebsiteMonitor.Tests
 		[Fact]
 		public void RunSavesPagesAndFilesRecordsThemAndLogsTheRun()
 		{
-			TestData.WriteSite("local", web.Root + "index.html", Task.PARAMETERS[7], "\\.zip");
+			TestData.WriteSite("wmtest_site", web.Root + "index.html", Task.PARAMETERS[7], "\\.zip");
 
-			new RunSite("local", main).runSite();
+			new RunSite("wmtest_site", main).runSite();
 
 			foreach (string path in new string[] { "index.html", "page2.html", "sub/page3.html", "page4.html", "doc.pdf" })
 			{
@@ -62,14 +63,14 @@ namespace WebsiteMonitor.Tests
 			Assert.False(File.Exists(cached("file.zip")));
 			Assert.Equal(3000, new FileInfo(cached("doc.pdf")).Length);
 
-			NameValueCollection vars = UtilityMethods.loadProperties(TestData.VariablesFile("local"));
+			NameValueCollection vars = UtilityMethods.loadProperties(TestData.VariablesFile("wmtest_site"));
 			Assert.NotNull(vars["LastRun"]);
 			Assert.Equal(6, vars.AllKeys.Count(k => k.StartsWith(SiteResultsTable.updatedKey)));
 			Assert.Equal("True", vars[SiteResultsTable.isBinaryKey + new FennovanSpider().getFilename(web.Root + "doc.pdf")]);
 			Assert.Equal("False", vars[SiteResultsTable.isBinaryKey + new FennovanSpider().getFilename(web.Root + "page2.html")]);
 
-			string log = File.ReadAllText(Paths.TASKLOGS_FOLDER + Path.DirectorySeparatorChar + "local");
-			Assert.Contains("New Run for Site: local", log);
+			string log = File.ReadAllText(Paths.TASKLOGS_FOLDER + Path.DirectorySeparatorChar + "wmtest_site");
+			Assert.Contains("New Run for Site: wmtest_site", log);
 			Assert.Contains("Skipping download. The url did not pass file extension filter: " + web.Root + "file.zip", log);
 			Assert.Equal(1, log.Split('\n').Count(l => l.Contains("Finished.  No more links to spider")));
 			// The start page reached again as the site's root is skipped, not fetched twice.
@@ -84,15 +85,15 @@ namespace WebsiteMonitor.Tests
 		[Fact]
 		public void SecondRunSavesOnlyThePageThatChanged()
 		{
-			TestData.WriteSite("local", web.Root + "index.html", Task.PARAMETERS[7], "\\.zip");
-			new RunSite("local", main).runSite();
-			NameValueCollection first = UtilityMethods.loadProperties(TestData.VariablesFile("local"));
+			TestData.WriteSite("wmtest_site", web.Root + "index.html", Task.PARAMETERS[7], "\\.zip");
+			new RunSite("wmtest_site", main).runSite();
+			NameValueCollection first = UtilityMethods.loadProperties(TestData.VariablesFile("wmtest_site"));
 
 			Thread.Sleep(1100);
 			web.Page("/page2.html", "<html><body>two, changed</body></html>");
-			new RunSite("local", main).runSite();
+			new RunSite("wmtest_site", main).runSite();
 
-			NameValueCollection second = UtilityMethods.loadProperties(TestData.VariablesFile("local"));
+			NameValueCollection second = UtilityMethods.loadProperties(TestData.VariablesFile("wmtest_site"));
 			Assert.NotEqual(updated(first, "page2.html"), updated(second, "page2.html"));
 			Assert.Contains("two, changed", File.ReadAllText(cached("page2.html")));
 			foreach (string path in new string[] { "index.html", "sub/page3.html", "page4.html", "doc.pdf" })
@@ -104,11 +105,11 @@ namespace WebsiteMonitor.Tests
 		[Fact]
 		public void RunStopsAtTheMaximumPages()
 		{
-			TestData.WriteSite("local", web.Root + "index.html", Task.PARAMETERS[3], "2");
+			TestData.WriteSite("wmtest_site", web.Root + "index.html", Task.PARAMETERS[3], "2");
 
-			new RunSite("local", main).runSite();
+			new RunSite("wmtest_site", main).runSite();
 
-			string log = File.ReadAllText(Paths.TASKLOGS_FOLDER + Path.DirectorySeparatorChar + "local");
+			string log = File.ReadAllText(Paths.TASKLOGS_FOLDER + Path.DirectorySeparatorChar + "wmtest_site");
 			Assert.Equal(2, log.Split('\n').Count(l => l.Contains("Monitoring page: ")));
 			Assert.Contains("Stopped because maximum page limit reached: 2", log);
 		}
@@ -116,24 +117,24 @@ namespace WebsiteMonitor.Tests
 		[Fact]
 		public void ScheduleRunsADueSiteAndSkipsOneThatIsNot()
 		{
-			TestData.WriteSite("local", web.Root + "index.html");
-			TestData.WriteSite("recent", web.Root + "index.html");
+			TestData.WriteSite("wmtest_site", web.Root + "index.html");
+			TestData.WriteSite("wmtest_recent", web.Root + "index.html");
 			string twoDaysAgo = DateTime.Now.AddDays(-2).ToString();
 			string anHourAgo = DateTime.Now.AddHours(-1).ToString();
-			File.WriteAllText(TestData.VariablesFile("local"), "LastRun=" + twoDaysAgo + "\n");
-			File.WriteAllText(TestData.VariablesFile("recent"), "LastRun=" + anHourAgo + "\n");
+			File.WriteAllText(TestData.VariablesFile("wmtest_site"), "LastRun=" + twoDaysAgo + "\n");
+			File.WriteAllText(TestData.VariablesFile("wmtest_recent"), "LastRun=" + anHourAgo + "\n");
 
 			new RunSite(main).runSchedule();
 
-			Assert.NotEqual(twoDaysAgo, UtilityMethods.loadProperties(TestData.VariablesFile("local"))["LastRun"]);
-			Assert.Equal(anHourAgo, UtilityMethods.loadProperties(TestData.VariablesFile("recent"))["LastRun"]);
-			Assert.True(File.Exists(Paths.TASKLOGS_FOLDER + Path.DirectorySeparatorChar + "local"));
-			Assert.False(File.Exists(Paths.TASKLOGS_FOLDER + Path.DirectorySeparatorChar + "recent"));
+			Assert.NotEqual(twoDaysAgo, UtilityMethods.loadProperties(TestData.VariablesFile("wmtest_site"))["LastRun"]);
+			Assert.Equal(anHourAgo, UtilityMethods.loadProperties(TestData.VariablesFile("wmtest_recent"))["LastRun"]);
+			Assert.True(File.Exists(Paths.TASKLOGS_FOLDER + Path.DirectorySeparatorChar + "wmtest_site"));
+			Assert.False(File.Exists(Paths.TASKLOGS_FOLDER + Path.DirectorySeparatorChar + "wmtest_recent"));
 
 			// Every hour: the other site is due too.
 			File.WriteAllText(Paths.SETTINGS_FOLDER + Path.DirectorySeparatorChar + "schedule", ScheduleWindow.frequencyKey + "=1\n" + ScheduleWindow.periodKey + "=hour\n");
 			new RunSite(main).runSchedule();
-			Assert.NotEqual(anHourAgo, UtilityMethods.loadProperties(TestData.VariablesFile("recent"))["LastRun"]);
+			Assert.NotEqual(anHourAgo, UtilityMethods.loadProperties(TestData.VariablesFile("wmtest_recent"))["LastRun"]);
 		}
 
 		[Fact]
@@ -148,7 +149,7 @@ namespace WebsiteMonitor.Tests
 			Assert.Contains("invalid name", settings.save());
 			boxes[0].Text = "taken";
 			Assert.Contains("already exists", settings.save());
-			boxes[0].Text = "local";
+			boxes[0].Text = "wmtest_site";
 			boxes[1].Text = "ftp://127.0.0.1/";
 			Assert.Contains("http://", settings.save());
 			boxes[1].Text = "index.html";
@@ -157,7 +158,7 @@ namespace WebsiteMonitor.Tests
 			boxes[1].Text = web.Root + "index.html";
 			boxes[7].Text = "\\.zip";
 			Assert.Null(settings.save());
-			string path = WebsiteMonitor.getSitesFilepath("local");
+			string path = WebsiteMonitor.getSitesFilepath("wmtest_site");
 			SiteSettings edit = new SiteSettings(path);
 			Assert.Equal(web.Root + "index.html", TestData.Field<TextBox[]>(edit, "textBoxes")[1].Text);
 			Assert.Equal("\\.zip", ReadData.getPar(path, Task.PARAMETERS[7]));

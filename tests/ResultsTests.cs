@@ -16,22 +16,22 @@ namespace WebsiteMonitor.Tests
 		public ResultsTests()
 		{
 			TestData.Reset();
-			TestData.DeleteCache("local");
+			TestData.DeleteCache("wmtest_site");
 			web.Page("/index.html", "<html><body><a href=\"a.html\">a</a> <a href=\"b.html\">b</a> <a href=\"doc.pdf\">pdf</a></body></html>");
 			web.Page("/a.html", "<html><body>a</body></html>");
 			web.Page("/b.html", "<html><body>b</body></html>");
 			web.Set("/doc.pdf", "application/pdf", new byte[5000]);
-			TestData.WriteSite("local", web.Root + "index.html");
+			TestData.WriteSite("wmtest_site", web.Root + "index.html");
 			using (WebsiteMonitor main = new WebsiteMonitor())
 			{
-				new RunSite("local", main).runSite();
+				new RunSite("wmtest_site", main).runSite();
 			}
 		}
 
 		public void Dispose()
 		{
 			web.Dispose();
-			TestData.DeleteCache("local");
+			TestData.DeleteCache("wmtest_site");
 		}
 
 		private static ListView loadedList(Form form)
@@ -53,7 +53,7 @@ namespace WebsiteMonitor.Tests
 		[Fact]
 		public void ResultsListTheSavedPagesColouredByViewedTime()
 		{
-			string vars = TestData.VariablesFile("local");
+			string vars = TestData.VariablesFile("wmtest_site");
 			NameValueCollection props = UtilityMethods.loadProperties(vars);
 			FennovanSpider spider = new FennovanSpider();
 			// a.html viewed after its update, b.html updated after it was viewed.
@@ -61,7 +61,7 @@ namespace WebsiteMonitor.Tests
 			props.Set(SiteResultsTable.viewedKey + spider.getFilename(web.Root + "b.html"), DateTime.Now.AddDays(-1).ToString());
 			UtilityMethods.saveProperties(props, vars, "");
 
-			using (SiteResultsTable results = new SiteResultsTable("local"))
+			using (SiteResultsTable results = new SiteResultsTable("wmtest_site"))
 			{
 				ListView list = loadedList(results);
 
@@ -79,7 +79,7 @@ namespace WebsiteMonitor.Tests
 		[Fact]
 		public void FavouriteAddedInResultsIsListedInFavoritesWithItsSite()
 		{
-			using (SiteResultsTable results = new SiteResultsTable("local"))
+			using (SiteResultsTable results = new SiteResultsTable("wmtest_site"))
 			{
 				ListView list = loadedList(results);
 				ListViewItem a = row(list, "a.html", 0);
@@ -92,7 +92,7 @@ namespace WebsiteMonitor.Tests
 			{
 				ListView list = loadedList(favorites);
 				ListViewItem a = Assert.Single(list.Items.Cast<ListViewItem>());
-				Assert.Equal("local", a.Text);
+				Assert.Equal("wmtest_site", a.Text);
 				Assert.Equal(web.Root + "a.html", a.SubItems[1].Text);
 				Assert.Equal(Color.LightYellow, a.SubItems[3].BackColor);
 
