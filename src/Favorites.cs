@@ -249,7 +249,7 @@ namespace WebsiteMonitor
             }
             try
             {
-                Uri urle = new Uri(cachePath);
+                Uri urle = new Uri(Path.GetFullPath(cachePath));
                 this.runBrowserThread(urle);
                 // The viewed time is stamped as soon as the window is started.
                 // browser_DocumentCompleted stamps it again once the page finishes loading.

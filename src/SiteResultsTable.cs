@@ -95,7 +95,7 @@ namespace WebsiteMonitor
                     {
                         // A local path becomes a file URI, which browser_DocumentCompleted tells
                         // apart through Url.IsFile.
-                        Uri u = new Uri(localPath);
+                        Uri u = new Uri(Path.GetFullPath(localPath));
                         runBrowserThread(u);
                         String viewedDateKey = SiteResultsTable.viewedKey + filename;
                         props.Set(viewedDateKey, DateTime.Now.ToString());

@@ -77,6 +77,22 @@ namespace WebsiteMonitor.Tests
 		}
 
 		[Fact]
+		public void ViewLocalOpensTheSavedCopyAndRecordsTheViewedTime()
+		{
+			using (SiteResultsTable results = new SiteResultsTable("wmtest_site"))
+			{
+				ListView list = loadedList(results);
+				ListViewItem index = row(list, "index.html", 0);
+				index.Selected = true;
+				TestData.Call(results, "toolStripButtonViewLocal_Click", null, EventArgs.Empty);
+
+				Assert.Equal(Color.LightGreen, index.SubItems[2].BackColor);
+				NameValueCollection props = UtilityMethods.loadProperties(TestData.VariablesFile("wmtest_site"));
+				Assert.NotEmpty(props[SiteResultsTable.viewedKey + new FennovanSpider().getFilename(web.Root + "index.html")]);
+			}
+		}
+
+		[Fact]
 		public void FavouriteAddedInResultsIsListedInFavoritesWithItsSite()
 		{
 			using (SiteResultsTable results = new SiteResultsTable("wmtest_site"))
