@@ -135,7 +135,6 @@ namespace WebsiteMonitor
 			{
 				props.Set(Task.PARAMETERS[i], (i == 5) ? comboBoxUnits.SelectedItem.ToString() : textBoxes[i].Text.Trim());
 			}
-			props.Set(Task.PARAMETERS[1], startUrl);
 			if (!UtilityMethods.saveProperties(props, settingsPath, ""))
 			{
 				return "Failed to save the site settings: " + settingsPath;
