@@ -19,19 +19,25 @@ namespace WebsiteMonitor
 
 		private static string statisticsFile = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + "overall_statistics_file";
 
-		public string GetSites()
+		/// <summary>
+		/// The site settings files under a sites folder, sub-folders included.
+		/// </summary>
+		public static System.Collections.ArrayList siteFiles(string sitesFolder)
 		{
 			RecursiveList recList = new RecursiveList();
-			recList.listFiles(new FileInfo(Paths.SITES_FOLDER));
-			return Convert.ToString(recList.FileList.Count);
+			recList.listFiles(new FileInfo(sitesFolder));
+			return recList.FileList;
+		}
+
+		public string GetSites()
+		{
+			return Convert.ToString(siteFiles(Paths.SITES_FOLDER).Count);
 		}
 
 		public string GetPages()
 		{
 			int pages = 0;
-			RecursiveList recList = new RecursiveList();
-			recList.listFiles(new FileInfo(Paths.SITES_FOLDER));
-			foreach (FileInfo site in recList.FileList)
+			foreach (FileInfo site in siteFiles(Paths.SITES_FOLDER))
 			{
 				string variablesPath = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + site.Name;
 				if (File.Exists(variablesPath))

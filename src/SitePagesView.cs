@@ -43,9 +43,7 @@ namespace WebsiteMonitor
 		public void LoadData(string sitesFolder)
 		{
 			listViewSites.Items.Clear();
-			RecursiveList recList = new RecursiveList();
-			recList.listFiles(new FileInfo(sitesFolder));
-			foreach (FileInfo site in recList.FileList)
+			foreach (FileInfo site in CollectDataWebsiteMonitor.siteFiles(sitesFolder))
 			{
 				ListViewItem row = new ListViewItem(site.Name);
 				row.SubItems.Add(ReadData.getPar(site.FullName, Task.PARAMETERS[1]));
