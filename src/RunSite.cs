@@ -36,6 +36,8 @@ namespace WebsiteMonitor
 			}
 			
 			currentlyRunningAll = true;
+			// A Stop ends the runs under way; it does not switch the schedule off.
+			FennovanSpider.STOP = false;
 			
 			var scheduleSettingsFileFileName = Paths.SETTINGS_FOLDER + Path.DirectorySeparatorChar + "schedule";
 			NameValueCollection scheduleSettingsFileProps = UtilityMethods.loadProperties(scheduleSettingsFileFileName);

@@ -138,6 +138,37 @@ namespace WebsiteMonitor.Tests
 		}
 
 		[Fact]
+		public void ScheduleAfterAStopStillRunsADueSite()
+		{
+			// The site that is not due comes first in the list.
+			TestData.WriteSite("wmtest_recent", web.Root + "index.html");
+			TestData.WriteSite("wmtest_site", web.Root + "index.html");
+			File.WriteAllText(TestData.VariablesFile("wmtest_recent"), "LastRun=" + DateTime.Now.AddHours(-1) + "\n");
+			File.WriteAllText(TestData.VariablesFile("wmtest_site"), "LastRun=" + DateTime.Now.AddDays(-2) + "\n");
+			// Left by an earlier "Stop All Runs".
+			FennovanSpider.STOP = true;
+
+			new RunSite(main).runSchedule();
+
+			Assert.True(File.Exists(Paths.TASKLOGS_FOLDER + Path.DirectorySeparatorChar + "wmtest_site"));
+		}
+
+		[Fact]
+		public void RunAllRunsEverySiteAlsoInSubFolders()
+		{
+			TestData.WriteSite("wmtest_site", web.Root + "page4.html");
+			TestData.WriteSite("shop" + Path.DirectorySeparatorChar + "wmtest_recent", web.Root + "page4.html");
+
+			new RunSite(main).runAll();
+
+			foreach (string site in new string[] { "wmtest_site", "wmtest_recent" })
+			{
+				Assert.Contains("New Run for Site: " + site, File.ReadAllText(Paths.TASKLOGS_FOLDER + Path.DirectorySeparatorChar + site));
+				Assert.NotNull(UtilityMethods.loadProperties(TestData.VariablesFile(site))["LastRun"]);
+			}
+		}
+
+		[Fact]
 		public void SettingsRefuseBadTitlesTakenTitlesAndBadUrls()
 		{
 			TestData.WriteSite("taken", web.Root + "index.html");

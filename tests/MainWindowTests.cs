@@ -1,5 +1,6 @@
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using WebsiteMonitor.lib;
 using Xunit;
@@ -55,6 +56,62 @@ namespace WebsiteMonitor.Tests
 			Assert.True(File.Exists(Paths.DATA_FOLDER + Paths.dir_sep + alpha.FullPath));
 			Assert.Equal(new FileInfo(site).FullName, new FileInfo(Paths.DATA_FOLDER + Paths.dir_sep + alpha.FullPath).FullName);
 			Assert.True(Directory.Exists(Paths.DATA_FOLDER + Paths.dir_sep + root.Nodes[0].FullPath));
+		}
+
+		[Fact]
+		public void TreeCopyMakesARetitledCopyAndDeleteRemovesSitesAndEmptyFolders()
+		{
+			TestData.WriteSite("alpha", "http://a.example/");
+			Directory.CreateDirectory(Paths.SITES_FOLDER + sep + "empty");
+			using (WebsiteMonitor main = new WebsiteMonitor())
+			{
+				// sites: empty, alpha
+				WebsiteMonitor.siteTree.SelectedNode = WebsiteMonitor.siteTree.Nodes[0].Nodes[1];
+				TestData.Call(main, "toolStripCopySiteButton_Click", null, System.EventArgs.Empty);
+
+				string copy = WebsiteMonitor.getSitesFilepath("alpha_copy");
+				Assert.Equal("alpha_copy", ReadData.getPar(copy, "TASK_TITLE"));
+				Assert.Equal("alpha_copy", ReadData.getPar(copy, Task.PARAMETERS[0]));
+				Assert.Equal("http://a.example/", ReadData.getPar(copy, Task.PARAMETERS[1]));
+
+				// sites: empty, alpha, alpha_copy
+				WebsiteMonitor.siteTree.SelectedNode = WebsiteMonitor.siteTree.Nodes[0].Nodes[2];
+				TestData.Call(main, "toolStripDeleteSiteButton_Click", null, System.EventArgs.Empty);
+				Assert.False(File.Exists(copy));
+				WebsiteMonitor.siteTree.SelectedNode = WebsiteMonitor.siteTree.Nodes[0].Nodes[0];
+				TestData.Call(main, "toolStripDeleteSiteButton_Click", null, System.EventArgs.Empty);
+				Assert.False(Directory.Exists(Paths.SITES_FOLDER + sep + "empty"));
+				Assert.Equal("alpha", Assert.Single(WebsiteMonitor.siteTree.Nodes[0].Nodes.Cast<TreeNode>()).Text);
+			}
+		}
+
+		[Fact]
+		public void LogViewerShowsTheSiteRunLog()
+		{
+			string log = Paths.TASKLOGS_FOLDER + sep + "alpha";
+			File.WriteAllText(log, "New Run for Site: alpha\nFinished.\n");
+
+			using (LogViewer viewer = new LogViewer(log))
+			{
+				Assert.Equal("New Run for Site: alpha\nFinished.\n", TestData.Field<RichTextBox>(viewer, "richTextBoxViewer").Text.Replace("\r", ""));
+			}
+		}
+
+		[Fact]
+		public void ScheduleWindowSavesItsSettings()
+		{
+			using (ScheduleWindow schedule = new ScheduleWindow())
+			{
+				TestData.Field<CheckBox>(schedule, "checkBoxSchedule").Checked = false;
+				TestData.Field<TextBox>(schedule, "textBoxFrequency").Text = "0.5";
+				TestData.Field<ComboBox>(schedule, "comboBoxPeriod").SelectedItem = "hour";
+				TestData.Call(schedule, "buttonSave_Click", null, System.EventArgs.Empty);
+			}
+
+			NameValueCollection props = UtilityMethods.loadProperties(Paths.SETTINGS_FOLDER + sep + "schedule");
+			Assert.Equal("False", props[ScheduleWindow.scheduleKey]);
+			Assert.Equal("0.5", props[ScheduleWindow.frequencyKey]);
+			Assert.Equal("hour", props[ScheduleWindow.periodKey]);
 		}
 
 		[Fact]
