@@ -394,17 +394,19 @@ namespace WebsiteMonitor
         {
             try
             {
+                // The site is taken now, as the field changes when another page is opened.
+                string site = this.siteSelected;
                 Thread t = new Thread(() =>
                 {
                     FennovanBrowser browser = new FennovanBrowser(url.ToString());
                     WebBrowser htmlBrowser = browser.getWebBrowserControl();
+                    htmlBrowser.Tag = site;
                     htmlBrowser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.browser_DocumentCompleted);
                     browser.Show();
                     browser.BringToFront();
-                    // Run without a form keeps this thread pumping messages after the window
-                    // closes. IsBackground stops these threads from keeping the process alive on
-                    // exit.
-                    Application.Run();
+                    // The loop, and with it the thread, ends when the window closes. IsBackground
+                    // stops these threads from keeping the process alive on exit.
+                    Application.Run(browser);
                 });
                 t.SetApartmentState(ApartmentState.STA);
                 t.IsBackground = true;
@@ -422,7 +424,7 @@ namespace WebsiteMonitor
             // equals the control's Url, records a view.
             if (appletBrowser.Url == e.Url)
             {
-                string file = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + this.siteSelected;
+                string file = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + (string)appletBrowser.Tag;
                 NameValueCollection siteNvc = UtilityMethods.loadProperties(file);
                 if (siteNvc == null)
                 {

@@ -15,8 +15,8 @@ namespace WebsiteMonitor
 {
 	/// <summary>
 	/// Crawls one site breadth-first from unspideredList, saving changed pages and files under
-	/// getTreeCacheFolder. Work alternates between crawlNext and downloadCompleted, which call each
-	/// other, so every fetched page adds stack depth until a run ends.
+	/// getTreeCacheFolder. The loop in crawlNext fetches each page and hands it to
+	/// downloadCompleted, which returns to the loop for the next one.
 	/// </summary>
 	class FennovanSpider
 	{
@@ -132,8 +132,7 @@ namespace WebsiteMonitor
 
                     HtmlDocument doc = htmlWeb.Load(next, "GET", proxy, defaultCredentials);
 
-                    // Re-enters crawlNext at its end, so this while loop normally runs only once
-                    // per call. The recursion, not the loop, walks the queue.
+                    // Returns here when the page is done; this while loop walks the queue.
                     downloadCompleted(doc, next);
 
                 }
@@ -160,8 +159,8 @@ namespace WebsiteMonitor
 
             if (doc != null)
             {
-                // A page reached twice returns silently without calling crawlNext, which ends this
-                // branch of the crawl.
+                // A page reached twice returns at once; the loop in crawlNext then drops it from
+                // the queue.
                 if (arraylistContains(spideredList, spideredUrl))
                 {
                     return;
@@ -210,7 +209,6 @@ namespace WebsiteMonitor
                 updateFinalStatistics();
                 return;
             }
-            crawlNext();
         }
 
         private bool parseAgilityPack(string spideredUrl, HtmlDocument doc)
@@ -454,6 +452,8 @@ namespace WebsiteMonitor
             catch (Exception e)
             {
                 Log.debug(e);
+                // The caller then retries the page as a binary download.
+                throw;
             }
         }
 
@@ -519,17 +519,23 @@ namespace WebsiteMonitor
 
                 if (path.EndsWith("/"))
                 {
-                    // Only URLs containing the start address get "index.htm". Other folder URLs
-                    // get their encoded full URL as the file name, which keeps different query
-                    // strings apart.
+                    // Only URLs containing the start address get "index.htm", followed by the
+                    // encoded query. Other folder URLs get their encoded full URL as the file
+                    // name. Both keep different query strings apart.
                     if (spideredUri.ToString().Contains(startUrl))
                     {
-                        path = path + "index.htm";
+                        path = path + "index.htm" + getFilename(spideredUri.Query);
                     }
                     else
                     {
                         path = path + getFilename( spideredUrl ) + ".htm";
                     }
+                }
+                else
+                {
+                    // The encoded query joins the file name, e.g. "item.phpQUESMARKidEQUALTO1",
+                    // so pages that differ only in their query are saved apart.
+                    path = path + getFilename(spideredUri.Query);
                 }
 
                 string tempPath = cachePath + path;
@@ -619,10 +625,14 @@ namespace WebsiteMonitor
                         returnValues[0] = "true";
                     }
                 }
-                catch (WebException)
+                catch (WebException we)
                 {
                     // Any HTTP failure, including 304 and error statuses, is treated as unchanged,
-                    // so nothing is saved.
+                    // so nothing is saved. The failure's response is closed to free its connection.
+                    if (we.Response != null)
+                    {
+                        we.Response.Close();
+                    }
                     returnValues[0] = "false";
                 }
             }
@@ -660,8 +670,13 @@ namespace WebsiteMonitor
                 }
                 return false;
             }
-            catch(Exception)
+            catch(Exception e)
             { 
+                WebException we = e as WebException;
+                if (we != null && we.Response != null)
+                {
+                    we.Response.Close();
+                }
                 return true;
             }
             finally

@@ -23,12 +23,14 @@ namespace WebsiteMonitor
 				request.Credentials = CredentialCache.DefaultCredentials;
 				request.Proxy = WebRequest.GetSystemWebProxy();
 				request.Method = "GET";
-				HttpWebResponse response = (HttpWebResponse) request.GetResponse();
-				status = response.StatusCode.ToString();
-				Stream receiveStream = response.GetResponseStream();
-				var readStream = new StreamReader(receiveStream);
-				dataLine = readStream.ReadToEnd();
-				return 0;
+				using (HttpWebResponse response = (HttpWebResponse) request.GetResponse())
+				{
+					status = response.StatusCode.ToString();
+					Stream receiveStream = response.GetResponseStream();
+					var readStream = new StreamReader(receiveStream);
+					dataLine = readStream.ReadToEnd();
+					return 0;
+				}
 			}
 			catch (Exception e)
 			{

@@ -253,6 +253,7 @@ namespace WebsiteMonitor
 			catch (System.Exception e)
 			{
 				System.Console.WriteLine(e.Message);
+				Log.debug(e);
 			}
 		}
 
@@ -290,7 +291,7 @@ namespace WebsiteMonitor
 			{
 				try
 				{
-					totalSiteRuns = System.Convert.ToInt16(tsrStr);
+					totalSiteRuns = System.Convert.ToInt32(tsrStr);
 				}
 				catch (System.Exception)
 				{

@@ -35,6 +35,7 @@ namespace WebsiteMonitor
         public static String filepathKey = "Filepath_";
         private String siteTitle = null;
         private ListViewColumnSorter lvwColumnSorter;
+        private bool reloadPending = false;
         private FennovanSpider hs; // for use of utility methods of getting cache folder/file paths only
 
         /// <summary>
@@ -62,11 +63,15 @@ namespace WebsiteMonitor
         public void LoadData()
         {
             listViewResults.Items.Clear();
-            // If a load is already running, the list is still cleared but no new run starts. Rows
-            // from the running pass keep arriving.
+            // If a load is already running, the list is still cleared and a new run starts once
+            // the running pass completes.
             if (!backgroundWorker1.IsBusy)
             {
                 backgroundWorker1.RunWorkerAsync();
+            }
+            else
+            {
+                reloadPending = true;
             }
         }
 
@@ -237,8 +242,7 @@ namespace WebsiteMonitor
             try
             {
                 // Each browser window gets its own STA thread with its own message loop, because
-                // the WebBrowser control needs a single-threaded apartment. Application.Run
-                // without a form keeps the loop alive after the window shows.
+                // the WebBrowser control needs a single-threaded apartment.
                 var th = new Thread(() =>
                 {
                     FennovanBrowser vb = new FennovanBrowser(url.ToString());
@@ -248,7 +252,8 @@ namespace WebsiteMonitor
                     wb.DocumentCompleted += browser_DocumentCompleted;
                     vb.Show();
                     vb.BringToFront();
-                    System.Windows.Forms.Application.Run();
+                    // The loop, and with it the thread, ends when the window closes.
+                    System.Windows.Forms.Application.Run(vb);
                 });
 
                 th.SetApartmentState(ApartmentState.STA);
@@ -501,6 +506,10 @@ namespace WebsiteMonitor
             {
                 String filepath = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + siteTitle;
                 NameValueCollection props = UtilityMethods.loadProperties(filepath);
+                if (props == null)
+                {
+                    return;
+                }
 
                 ArrayList viewedSites = new ArrayList(); // collect viewedkeys first to avoid collection modified exc
                 // Only pages with an Updated_ key get a Viewed_ time, so this covers exactly the
@@ -529,6 +538,10 @@ namespace WebsiteMonitor
             {
                 String filepath = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + siteTitle;
                 NameValueCollection props = UtilityMethods.loadProperties(filepath);
+                if (props == null)
+                {
+                    return;
+                }
 
                 ArrayList viewedSites = new ArrayList(); // collect viewedkeys first to avoid collection modified exc
                 foreach (string key in props)
@@ -796,6 +809,11 @@ namespace WebsiteMonitor
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (reloadPending)
+            {
+                reloadPending = false;
+                LoadData();
+            }
         }
     }
 }

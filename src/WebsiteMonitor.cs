@@ -434,7 +434,7 @@ namespace WebsiteMonitor
 				} 
 				catch (Exception ex1) 
 				{
-					System.Windows.Forms.MessageBox.Show("Site already exisits? : " + siteName + "_copy");
+					System.Windows.Forms.MessageBox.Show("Site already exisits? : " + siteTree.SelectedNode.Text + "_copy");
 				}
 			}
 			if (Directory.Exists(selectedFilepath))
@@ -521,6 +521,19 @@ namespace WebsiteMonitor
 				if (newName.Length == 0)
 				{
 					System.Windows.Forms.MessageBox.Show("Please enter a folder name");
+					return;
+				}
+				// The name becomes a file, cache folder and variables file name: it must be a plain
+				// name that no other site uses.
+				lib.ValidName validName = new lib.ValidName();
+				if (!validName.checkValidProfileName(newName))
+				{
+					System.Windows.Forms.MessageBox.Show(validName.STATUS);
+					return;
+				}
+				if (!getSitesFilepath(newName).Equals(""))
+				{
+					System.Windows.Forms.MessageBox.Show("A site with this name already exists: " + newName);
 					return;
 				}
 

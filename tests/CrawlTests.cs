@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using WebsiteMonitor.lib;
@@ -103,6 +106,55 @@ namespace WebsiteMonitor.Tests
 		}
 
 		[Fact]
+		public void PagesThatDifferOnlyInTheirQueryAreSavedApart()
+		{
+			web.Page("/list.html", "<html><body><a href=\"item.html?id=1\">1</a> <a href=\"item.html?id=2\">2</a></body></html>");
+			web.Page("/item.html?id=1", "<html><body>first item</body></html>");
+			web.Page("/item.html?id=2", "<html><body>second item</body></html>");
+			TestData.WriteSite("wmtest_site", web.Root + "list.html");
+
+			new RunSite("wmtest_site", main).runSite();
+
+			FennovanSpider spider = new FennovanSpider();
+			string first = spider.getTreeCachePath(web.Root + "item.html?id=1", "wmtest_site", web.Root);
+			string second = spider.getTreeCachePath(web.Root + "item.html?id=2", "wmtest_site", web.Root);
+			Assert.Contains("first item", File.ReadAllText(first));
+			Assert.Contains("second item", File.ReadAllText(second));
+			Assert.Equal(second, UtilityMethods.loadProperties(TestData.VariablesFile("wmtest_site"))[SiteResultsTable.filepathKey + spider.getFilename(web.Root + "item.html?id=2")]);
+		}
+
+		/// <summary>
+		/// Records how deep the stack is at each request the crawl makes to the test site.
+		/// </summary>
+		private class StackDepths : IWebRequestCreate
+		{
+			public readonly List<int> Depths = new List<int>();
+
+			public WebRequest Create(Uri uri)
+			{
+				Depths.Add(new StackTrace().FrameCount);
+				return WebRequest.CreateDefault(uri);
+			}
+		}
+
+		[Fact]
+		public void ALongSiteIsCrawledWithoutTheStackGrowingPerPage()
+		{
+			for (int i = 0; i < 30; i++)
+			{
+				web.Page("/chain" + i + ".html", "<html><body><a href=\"chain" + (i + 1) + ".html\">next</a></body></html>");
+			}
+			TestData.WriteSite("wmtest_site", web.Root + "chain0.html");
+			StackDepths depths = new StackDepths();
+			WebRequest.RegisterPrefix(web.Root, depths);
+
+			new RunSite("wmtest_site", main).runSite();
+
+			Assert.True(File.Exists(cached("chain29.html")));
+			Assert.True(depths.Depths.Max() - depths.Depths.Min() < 10, string.Join(",", depths.Depths));
+		}
+
+		[Fact]
 		public void RunStopsAtTheMaximumPages()
 		{
 			TestData.WriteSite("wmtest_site", web.Root + "index.html", Task.PARAMETERS[3], "2");
@@ -180,6 +232,8 @@ namespace WebsiteMonitor.Tests
 			Assert.Contains("invalid name", settings.save());
 			boxes[0].Text = "taken";
 			Assert.Contains("already exists", settings.save());
+			// A title whose checks cannot run is refused.
+			Assert.False(new ValidName().checkValidTitle("my site", null));
 			boxes[0].Text = "wmtest_site";
 			boxes[1].Text = "ftp://127.0.0.1/";
 			Assert.Contains("http://", settings.save());

@@ -86,6 +86,64 @@ namespace WebsiteMonitor.Tests
 		}
 
 		[Fact]
+		public void RenameRefusesANameAnotherSiteHasAndMovesTheCacheOfANewName()
+		{
+			TestData.WriteSite("shop" + sep + "wmtest_beta", "http://b.example/");
+			TestData.WriteSite("wmtest_alpha", "http://a.example/");
+			Directory.CreateDirectory(TestData.CacheFolder("wmtest_beta"));
+			File.WriteAllText(TestData.CacheFolder("wmtest_beta") + sep + "index.htm", "beta");
+			Directory.CreateDirectory(TestData.CacheFolder("wmtest_alpha"));
+			File.WriteAllText(TestData.VariablesFile("wmtest_alpha"), "LastRun=1/1/2026 10:00:00 AM\n");
+			try
+			{
+				using (WebsiteMonitor main = new WebsiteMonitor())
+				{
+					// sites: shop, wmtest_alpha
+					WebsiteMonitor.siteTree.SelectedNode = WebsiteMonitor.siteTree.Nodes[0].Nodes[1];
+					using (TestData.Answer("wmtest_beta"))
+					{
+						TestData.Call(main, "toolStripRenameSiteButton_Click", null, System.EventArgs.Empty);
+					}
+					Assert.True(File.Exists(Paths.SITES_FOLDER + sep + "wmtest_alpha"));
+					Assert.Equal("beta", File.ReadAllText(TestData.CacheFolder("wmtest_beta") + sep + "index.htm"));
+
+					WebsiteMonitor.siteTree.SelectedNode = WebsiteMonitor.siteTree.Nodes[0].Nodes[1];
+					using (TestData.Answer("wmtest_gamma"))
+					{
+						TestData.Call(main, "toolStripRenameSiteButton_Click", null, System.EventArgs.Empty);
+					}
+					Assert.Equal("wmtest_gamma", ReadData.getPar(Paths.SITES_FOLDER + sep + "wmtest_gamma", "TASK_TITLE"));
+					Assert.True(Directory.Exists(TestData.CacheFolder("wmtest_gamma")));
+					Assert.True(File.Exists(TestData.VariablesFile("wmtest_gamma")));
+				}
+			}
+			finally
+			{
+				TestData.DeleteCache("wmtest_beta");
+				TestData.DeleteCache("wmtest_alpha");
+				TestData.DeleteCache("wmtest_gamma");
+			}
+		}
+
+		[Fact]
+		public void MoveTakesOnlyTheSelectedFolder()
+		{
+			TestData.WriteSite("a" + sep + "old_wmtest_x" + sep + "wmtest_one", "http://a.example/");
+			TestData.WriteSite("b" + sep + "wmtest_x" + sep + "wmtest_two", "http://b.example/");
+			using (WebsiteMonitor main = new WebsiteMonitor())
+			{
+				// sites: a (old_wmtest_x), b (wmtest_x)
+				WebsiteMonitor.siteTree.SelectedNode = WebsiteMonitor.siteTree.Nodes[0].Nodes[1].Nodes[0];
+				using (TestData.Answer("sites"))
+				{
+					TestData.Call(main, "toolStripMoveButton_Click", null, System.EventArgs.Empty);
+				}
+			}
+			Assert.True(File.Exists(Paths.SITES_FOLDER + sep + "wmtest_x" + sep + "wmtest_two"));
+			Assert.True(File.Exists(Paths.SITES_FOLDER + sep + "a" + sep + "old_wmtest_x" + sep + "wmtest_one"));
+		}
+
+		[Fact]
 		public void LogViewerShowsTheSiteRunLog()
 		{
 			string log = Paths.TASKLOGS_FOLDER + sep + "alpha";

@@ -30,6 +30,29 @@ namespace WebsiteMonitor.Tests
 			// A missing file is created empty.
 			Assert.Empty(UtilityMethods.loadProperties(path + "_missing"));
 			Assert.True(File.Exists(path + "_missing"));
+
+			// Defaults are kept beside the entries read.
+			NameValueCollection defaults = new NameValueCollection();
+			defaults.Set("DEFAULT", "d");
+			NameValueCollection withDefaults = UtilityMethods.loadProperties(path, defaults);
+			Assert.Equal("d", withDefaults["DEFAULT"]);
+			Assert.Equal("http://a.example/?x=1", withDefaults["URL"]);
+			// Each of these settings has a file of its own.
+			Assert.NotEqual(Paths.APPEND_FILENAME_SETTINGS_FILEPATH, Paths.STARTUP_TASKS_SETTINGS_FILEPATH);
+		}
+
+		[Fact]
+		public void DirectoryListingShowsEachFilesLastWriteTime()
+		{
+			string path = Paths.SETTINGS_FOLDER + Path.DirectorySeparatorChar + "listed";
+			File.WriteAllText(path, "x");
+			DateTime written = new DateTime(2026, 3, 4, 5, 6, 7);
+			File.SetLastWriteTime(path, written);
+
+			string listing = UtilityMethods.outputLocalDirList(new FileInfo[] { new FileInfo(path) }, Paths.SETTINGS_FOLDER);
+
+			string shown = SupportClass1.FormatDateTime(SupportClass1.GetDateTimeFormatInstance(2, 2, System.Globalization.CultureInfo.CurrentCulture), written);
+			Assert.Contains("listed     " + shown, listing);
 		}
 
 		[Fact]

@@ -92,6 +92,38 @@ namespace WebsiteMonitor.Tests
 		}
 
 		/// <summary>
+		/// Answers the dialogs that a handler opens, as a user does: an InputDialog gets the text
+		/// and an InputListDialog has the item picked, and both are confirmed with OK; a message
+		/// box is closed. Dispose the timer after the call.
+		/// </summary>
+		public static Timer Answer(string input)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += (sender, e) =>
+			{
+				foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+				{
+					if (form is InputDialog)
+					{
+						Field<TextBox>(form, "textBoxInput").Text = input;
+					}
+					else if (form is InputListDialog)
+					{
+						Field<ListBox>(form, "listBoxInput").SelectedItem = input;
+					}
+					else if (!form.Modal)
+					{
+						continue;
+					}
+					form.DialogResult = DialogResult.OK;
+				}
+			};
+			timer.Start();
+			return timer;
+		}
+
+		/// <summary>
 		/// Pumps the window messages until the condition holds or ten seconds pass.
 		/// </summary>
 		public static void WaitFor(Func<bool> condition)

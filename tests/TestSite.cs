@@ -10,7 +10,8 @@ namespace WebsiteMonitor.Tests
 {
 	/// <summary>
 	/// A small web site on the loopback address: pages and files by path, each with its own
-	/// modified time, answering HEAD, GET and If-Modified-Since (304).
+	/// modified time, answering HEAD, GET and If-Modified-Since (304). A path set with its query
+	/// is served for that query alone.
 	/// </summary>
 	class TestSite : IDisposable
 	{
@@ -67,7 +68,10 @@ namespace WebsiteMonitor.Tests
 				lock (files)
 				{
 					Requests.Add(context.Request.HttpMethod + " " + context.Request.Url);
-					files.TryGetValue(path, out file);
+					if (!files.TryGetValue(context.Request.Url.PathAndQuery, out file))
+					{
+						files.TryGetValue(path, out file);
+					}
 				}
 				if (file == null)
 				{

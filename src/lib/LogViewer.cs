@@ -201,8 +201,9 @@ namespace WebsiteMonitor.lib
                     MessageBox.Show("please set refresh time >= 15 seconds");
                     return;
                 }
-                // The saved value is read when a viewer is constructed.
+                // The saved value is read when a viewer is constructed; this viewer takes it now.
                 LogViewer.RefreshLogTime = secs;
+                timer.Interval = secs * 1000;
             }
             catch (Exception f)
             {

@@ -57,8 +57,8 @@ namespace WebsiteMonitor.lib
 		public static readonly System.String BACKUP_SETTINGS_FILEPATH = SETTINGS_FOLDER + System.IO.Path.DirectorySeparatorChar + "backup.jsd";
 		public static readonly System.String PASSWORDS_SETTINGS_FILEPATH = SETTINGS_FOLDER + System.IO.Path.DirectorySeparatorChar + "passManager.jsd";
 		public static readonly System.String APPEND_FILENAME_SETTINGS_FILEPATH = SETTINGS_FOLDER + System.IO.Path.DirectorySeparatorChar + "appendFilename.jsd";
-		public static readonly System.String STARTUP_TASKS_SETTINGS_FILEPATH = SETTINGS_FOLDER + System.IO.Path.DirectorySeparatorChar + "appendFilename.jsd";
-		public static readonly System.String FILE_IN_USE_SETTINGS_FILEPATH = SETTINGS_FOLDER + System.IO.Path.DirectorySeparatorChar + "startupTasks.jsd";
+		public static readonly System.String STARTUP_TASKS_SETTINGS_FILEPATH = SETTINGS_FOLDER + System.IO.Path.DirectorySeparatorChar + "startupTasks.jsd";
+		public static readonly System.String FILE_IN_USE_SETTINGS_FILEPATH = SETTINGS_FOLDER + System.IO.Path.DirectorySeparatorChar + "fileInUse.jsd";
 		public static readonly System.String addonsDataFile = SETTINGS_FOLDER + System.IO.Path.DirectorySeparatorChar + "addons.jsd";
 		
 		private Paths()

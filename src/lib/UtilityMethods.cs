@@ -280,30 +280,32 @@ namespace WebsiteMonitor.lib
 					}
 
 					//---
-					props = new NameValueCollection();
-					System.IO.FileStream fs = new System.IO.FileStream(fromFile.FullName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					System.IO.StreamReader reader = new System.IO.StreamReader(fs);
-					
-					System.String data = "";
-					while ((data = reader.ReadLine()) != null)
+					// The entries read are added to the defaults; a key found in both is joined as a
+					// repeated key is.
+					using (System.IO.FileStream fs = new System.IO.FileStream(fromFile.FullName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+					using (System.IO.StreamReader reader = new System.IO.StreamReader(fs))
 					{
-						// Splits on the first "=" only, so a value may itself contain "="; lines
-						// without "=" are skipped.
-						int index = data.IndexOf("=");
-						if (index != - 1)
+						System.String data = "";
+						while ((data = reader.ReadLine()) != null)
 						{
-							System.String key = data.Substring(0, (index) - (0));
-							key = key.Trim();
-							// The value keeps its leading spaces, while the key is trimmed.
-							System.String value_Renamed = data.Substring(index + 1);
-							value_Renamed.TrimStart(new System.Char[]{});
-							// Add appends rather than replaces, so a key repeated in the file
-							// yields a comma-joined value on Get.
-							props.Add(key, value_Renamed);
+							// Splits on the first "=" only, so a value may itself contain "="; lines
+							// without "=" are skipped.
+							int index = data.IndexOf("=");
+							if (index != - 1)
+							{
+								System.String key = data.Substring(0, (index) - (0));
+								key = key.Trim();
+								// The value keeps its leading spaces, while the key is trimmed.
+								System.String value_Renamed = data.Substring(index + 1);
+								value_Renamed.TrimStart(new System.Char[]{});
+								// Add appends rather than replaces, so a key repeated in the file
+								// yields a comma-joined value on Get.
+								props.Add(key, value_Renamed);
+							}
 						}
+						reader.Close();
+						fs.Close();
 					}
-					reader.Close();
-					fs.Close();
 					return props;
 				}
 				catch (System.Exception e)
@@ -541,14 +543,11 @@ namespace WebsiteMonitor.lib
 				
 				for (int i = 0; i < list_length; i++)
 				{
-					// Subtracting 621355968000000000 ticks moves the origin to 1970-01-01, and
-					// dividing by 10000 turns the remaining ticks into milliseconds that are then
-					// stored as ticks.
-					System.DateTime date = new System.DateTime(new System.DateTime(fileList[i].LastWriteTime.Ticks - 621355968000000000).Ticks / 10000);
+					System.DateTime date = fileList[i].LastWriteTime;
 					fileModTime = SupportClass1.FormatDateTime(formatter, date);
 					
 					System.String writable = "";
-					if (fileList[i].IsReadOnly)
+					if (fileList[i].Exists || System.IO.Directory.Exists(fileList[i].FullName))
 						writable += "r";
 					if (SupportClass1.FileCanWrite(fileList[i]))
 						writable += "w";

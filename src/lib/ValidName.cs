@@ -65,8 +65,10 @@ namespace WebsiteMonitor.lib
 			}
 			catch (System.Exception e)
 			{
-				// An exception here is logged and the title is still accepted.
+				// An exception here is logged and the title is refused, as its checks did not run.
 				Log.debug(e);
+				STATUS = STATUS_INVALID_NAME;
+				return false;
 			}
 			return true;
 		}

@@ -47,32 +47,35 @@ namespace WebsiteMonitor.lib
 		//-----
 		public static void  writeScheduleParameter(System.String title, System.String par, System.String val)
 		{
-			try
+			lock (typeof(WriteData))
 			{
-				// Read-modify-write of one key without the WriteData lock, so concurrent calls on
-				// the same title can lose updates.
-				System.String path = ReadData.getScheduleFilepath(title);
-				
-				//-----
-				System.IO.FileInfo f = new System.IO.FileInfo(path);
-				if (System.IO.File.Exists(f.FullName) == true || System.IO.Directory.Exists(f.FullName) == true)
+				try
 				{
-					//ok!
-				}
-				else
-				{
-					SupportClass1.FileSupport.CreateNewFile(f);
-				}
+					// Read-modify-write of one key under the WriteData lock, so concurrent calls on
+					// the same title keep each other's updates.
+					System.String path = ReadData.getScheduleFilepath(title);
 				
-				//------
-				System.Collections.Specialized.NameValueCollection props = UtilityMethods.loadProperties(path);
-				props[par] = val;
-				props["DATA_FORMAT"] = "SCHEDULE_DATA_FORMAT_7";
-				UtilityMethods.saveProperties(props, path, "SCHEDULE_DATA_FORMAT_7");
-			}
-			catch (System.Exception e)
-			{
-				Log.debug(e);
+					//-----
+					System.IO.FileInfo f = new System.IO.FileInfo(path);
+					if (System.IO.File.Exists(f.FullName) == true || System.IO.Directory.Exists(f.FullName) == true)
+					{
+						//ok!
+					}
+					else
+					{
+						SupportClass1.FileSupport.CreateNewFile(f);
+					}
+				
+					//------
+					System.Collections.Specialized.NameValueCollection props = UtilityMethods.loadProperties(path);
+					props[par] = val;
+					props["DATA_FORMAT"] = "SCHEDULE_DATA_FORMAT_7";
+					UtilityMethods.saveProperties(props, path, "SCHEDULE_DATA_FORMAT_7");
+				}
+				catch (System.Exception e)
+				{
+					Log.debug(e);
+				}
 			}
 		}
 		
@@ -118,31 +121,34 @@ namespace WebsiteMonitor.lib
 		//-----
 		public static void  writeTaskParameter(System.String title, System.String par, System.String val)
 		{
-			try
+			lock (typeof(WriteData))
 			{
-				System.String path = ReadData.getTaskFilepath(title);
-				
-				//-----
-				System.IO.FileInfo f = new System.IO.FileInfo(path);
-				if (System.IO.File.Exists(f.FullName) == true || System.IO.Directory.Exists(f.FullName) == true)
+				try
 				{
-					//ok!
-				}
-				else
-				{
-					SupportClass1.FileSupport.CreateNewFile(f);
-				}
+					System.String path = ReadData.getTaskFilepath(title);
 				
-				//------
-				System.Collections.Specialized.NameValueCollection props = UtilityMethods.loadProperties(path);
-				// Overwrites all values of par, including any duplicates loaded from the file.
-				props[par] = val;
-				props["DATA_FORMAT"] = "TASK_DATA_FORMAT_7";
-				UtilityMethods.saveProperties(props, path, "TASK_DATA_FORMAT_7");
-			}
-			catch (System.Exception e)
-			{
-				Log.debug(e);
+					//-----
+					System.IO.FileInfo f = new System.IO.FileInfo(path);
+					if (System.IO.File.Exists(f.FullName) == true || System.IO.Directory.Exists(f.FullName) == true)
+					{
+						//ok!
+					}
+					else
+					{
+						SupportClass1.FileSupport.CreateNewFile(f);
+					}
+				
+					//------
+					System.Collections.Specialized.NameValueCollection props = UtilityMethods.loadProperties(path);
+					// Overwrites all values of par, including any duplicates loaded from the file.
+					props[par] = val;
+					props["DATA_FORMAT"] = "TASK_DATA_FORMAT_7";
+					UtilityMethods.saveProperties(props, path, "TASK_DATA_FORMAT_7");
+				}
+				catch (System.Exception e)
+				{
+					Log.debug(e);
+				}
 			}
 		}
 	}
