@@ -809,7 +809,7 @@ namespace WebsiteMonitor
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (reloadPending)
+            if (reloadPending && !IsDisposed)
             {
                 reloadPending = false;
                 LoadData();
