@@ -25,7 +25,7 @@ namespace WebsiteMonitor
         /// </summary>
         public delegate void LoadDataDelegate();
 
-        private FennovanSpider hs;
+        private FennovanSpider spider;
 
         private ListViewColumnSorter lvwColumnSorter;
 
@@ -74,8 +74,8 @@ namespace WebsiteMonitor
         public Favorites()
         {
             this.InitializeComponent();
-            // hs has to exist before LoadData runs, because LoadData calls hs for every row.
-            this.hs = new FennovanSpider();
+            // spider has to exist before LoadData runs, because LoadData calls it for every row.
+            this.spider = new FennovanSpider();
             this.LoadData();
             // The sorter is attached only after the first load, so the rows first appear in file
             // order.
@@ -114,7 +114,7 @@ namespace WebsiteMonitor
                             {
                                 timeUpdated = "";
                             }
-                            string url = this.hs.getUrl(fileName);
+                            string url = this.spider.getUrl(fileName);
                             ListViewItem item = new ListViewItem(siteName);
                             // Without this, the per-cell BackColor values set below are ignored
                             // and the row style wins.
@@ -146,8 +146,8 @@ namespace WebsiteMonitor
                                     item.SubItems[2].BackColor = Color.LightSkyBlue;
                                 }
                             }
-                            string path = this.hs.getTreeCachePath(url, siteName, "http");
-                            string type = this.hs.getUrl(Path.GetExtension(path));
+                            string path = this.spider.getTreeCachePath(url, siteName, "http");
+                            string type = this.spider.getUrl(Path.GetExtension(path));
                             // Keeps at most four characters, e.g. "abcdef" becomes "abcd".
                             if (type.Length > 4)
                             {
@@ -238,8 +238,8 @@ namespace WebsiteMonitor
             {
                 return;
             }
-            string fileName = this.hs.getFilename(url);
-            string cachePath = this.hs.getTreeCachePath(url, this.siteSelected, "http");
+            string fileName = this.spider.getFilename(url);
+            string cachePath = this.spider.getTreeCachePath(url, this.siteSelected, "http");
             // Only an existing cache file is opened. A missing one stops here without stamping a
             // viewed time.
             if (!File.Exists(cachePath))
@@ -249,8 +249,8 @@ namespace WebsiteMonitor
             }
             try
             {
-                Uri urle = new Uri(Path.GetFullPath(cachePath));
-                this.runBrowserThread(urle);
+                Uri uri = new Uri(Path.GetFullPath(cachePath));
+                this.runBrowserThread(uri);
                 // The viewed time is stamped as soon as the window is started.
                 // browser_DocumentCompleted stamps it again once the page finishes loading.
                 string keyViewed = SiteResultsTable.viewedKey + fileName;
@@ -275,11 +275,11 @@ namespace WebsiteMonitor
             {
                 string url = this.listViewResults.SelectedItems[0].SubItems[1].Text;
                 this.siteSelected = this.listViewResults.SelectedItems[0].Text;
-                Uri urle = new Uri(url);
-                this.runBrowserThread(urle);
+                Uri uri = new Uri(url);
+                this.runBrowserThread(uri);
                 string file = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + this.siteSelected;
                 NameValueCollection siteNvc = UtilityMethods.loadProperties(file);
-                string keyViewed = SiteResultsTable.viewedKey + this.hs.getFilename(url);
+                string keyViewed = SiteResultsTable.viewedKey + this.spider.getFilename(url);
                 siteNvc.Set(keyViewed, DateTime.Now.ToString());
                 UtilityMethods.saveProperties(siteNvc, file, "");
                 this.LoadData();
@@ -309,7 +309,7 @@ namespace WebsiteMonitor
             ArrayList list = new ArrayList();
             // Setting the viewed time to now makes the row turn green on reload, as long as the
             // update time is not later than now.
-            string keyViewed = SiteResultsTable.viewedKey + this.hs.getFilename(url);
+            string keyViewed = SiteResultsTable.viewedKey + this.spider.getFilename(url);
             siteNvc.Set(keyViewed, DateTime.Now.ToString());
             UtilityMethods.saveProperties(siteNvc, file, "");
             this.LoadData();
@@ -327,7 +327,7 @@ namespace WebsiteMonitor
             string file = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + this.siteSelected;
             NameValueCollection siteNvc = UtilityMethods.loadProperties(file);
             ArrayList list = new ArrayList();
-            string keyViewed = SiteResultsTable.viewedKey + this.hs.getFilename(url);
+            string keyViewed = SiteResultsTable.viewedKey + this.spider.getFilename(url);
             // An empty string, not a removed key, is stored. LoadData treats it the same as never
             // viewed.
             siteNvc.Set(keyViewed, "");
@@ -349,7 +349,7 @@ namespace WebsiteMonitor
                 NameValueCollection siteNvc = UtilityMethods.loadProperties(file);
                 // Removal only matches if getFilename(url) returns the same file name that
                 // LoadData passed to getUrl when it built this row.
-                string keyFavorite = SiteResultsTable.favoritesKey + this.hs.getFilename(url);
+                string keyFavorite = SiteResultsTable.favoritesKey + this.spider.getFilename(url);
                 siteNvc.Remove(keyFavorite);
                 UtilityMethods.saveProperties(siteNvc, file, "");
                 this.LoadData();
@@ -419,12 +419,12 @@ namespace WebsiteMonitor
 
         private void browser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            WebBrowser appletBrowser = sender as WebBrowser;
+            WebBrowser browser = sender as WebBrowser;
             // DocumentCompleted also fires for frames. Only the top-level document, whose Url
             // equals the control's Url, records a view.
-            if (appletBrowser.Url == e.Url)
+            if (browser.Url == e.Url)
             {
-                string file = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + (string)appletBrowser.Tag;
+                string file = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + (string)browser.Tag;
                 NameValueCollection siteNvc = UtilityMethods.loadProperties(file);
                 if (siteNvc == null)
                 {
@@ -444,7 +444,7 @@ namespace WebsiteMonitor
                 }
                 else if (e.Url.ToString().StartsWith("http"))
                 {
-                    string key = SiteResultsTable.viewedKey + this.hs.getFilename(e.Url.ToString());
+                    string key = SiteResultsTable.viewedKey + this.spider.getFilename(e.Url.ToString());
                     siteNvc.Set(key, DateTime.Now.ToString());
                     UtilityMethods.saveProperties(siteNvc, file, "");
                     this.reloadData();
@@ -475,7 +475,7 @@ namespace WebsiteMonitor
                     {
                         continue;
                     }
-                    if (fileName.Equals(this.hs.getFilename(url)))
+                    if (fileName.Equals(this.spider.getFilename(url)))
                     {
                         string keyIsBin = SiteResultsTable.isBinaryKey + fileName;
                         // Convert.ToBoolean gives false for a null value. Any text other than true

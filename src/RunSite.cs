@@ -39,8 +39,8 @@ namespace WebsiteMonitor
 			// A Stop ends the runs under way; it does not switch the schedule off.
 			FennovanSpider.STOP = false;
 			
-			var scheduleSettingsFileFileName = Paths.SETTINGS_FOLDER + Path.DirectorySeparatorChar + "schedule";
-			NameValueCollection scheduleSettingsFileProps = UtilityMethods.loadProperties(scheduleSettingsFileFileName);
+			var scheduleSettingsFileName = Paths.SETTINGS_FOLDER + Path.DirectorySeparatorChar + "schedule";
+			NameValueCollection scheduleSettingsFileProps = UtilityMethods.loadProperties(scheduleSettingsFileName);
 			
 			var scheduleTask = true;
 			double freq = 1;

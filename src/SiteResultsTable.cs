@@ -21,7 +21,7 @@ namespace WebsiteMonitor
     public partial class SiteResultsTable : Form
     {
         /// <summary>
-        /// Entries in a site's properties file are keyed as prefix plus hs.getFilename(url).
+        /// Entries in a site's properties file are keyed as prefix plus spider.getFilename(url).
         /// Changing a prefix leaves stored entries unread.
         /// </summary>
         public static String viewedKey = "Viewed_";
@@ -36,7 +36,7 @@ namespace WebsiteMonitor
         private String siteTitle = null;
         private ListViewColumnSorter lvwColumnSorter;
         private bool reloadPending = false;
-        private FennovanSpider hs; // for use of utility methods of getting cache folder/file paths only
+        private FennovanSpider spider; // for use of utility methods of getting cache folder/file paths only
 
         /// <summary>
         /// Leaves siteTitle and the sorter unset and loads nothing. The constructor taking a site
@@ -45,13 +45,13 @@ namespace WebsiteMonitor
         public SiteResultsTable()
         {
             InitializeComponent();
-            hs = new FennovanSpider();
+            spider = new FennovanSpider();
         }
 
         public SiteResultsTable(String site)
         {
             InitializeComponent();
-            hs = new FennovanSpider();
+            spider = new FennovanSpider();
             siteTitle = site;
             this.Text = "Site Results for: " + siteTitle;
             lvwColumnSorter = new ListViewColumnSorter();
@@ -90,8 +90,8 @@ namespace WebsiteMonitor
                     return;
                 }
 
-                String filename = hs.getFilename(url);
-                String localPath = hs.getTreeCachePath(url, siteTitle, "http");
+                String filename = spider.getFilename(url);
+                String localPath = spider.getTreeCachePath(url, siteTitle, "http");
                 // With no saved copy the live page opens instead. Its viewed time is then recorded
                 // only by browser_DocumentCompleted.
                 if (File.Exists(localPath))
@@ -146,7 +146,7 @@ namespace WebsiteMonitor
                     NameValueCollection props = UtilityMethods.loadProperties(propsFilepath);
                     // This local shadows the static field, so the prefix has to be read through
                     // the class name.
-                    String viewedKey = SiteResultsTable.viewedKey + hs.getFilename(url);
+                    String viewedKey = SiteResultsTable.viewedKey + spider.getFilename(url);
                     props.Set(viewedKey, DateTime.Now.ToString());
                     UtilityMethods.saveProperties(props, propsFilepath, "");
                     lvwItem.SubItems[2].Text = DateTime.Now.ToString();
@@ -194,7 +194,7 @@ namespace WebsiteMonitor
                             continue;
                         }
 
-                        if (siteurl.Equals(hs.getFilename(url)))
+                        if (siteurl.Equals(spider.getFilename(url)))
                         {
                             String isBinarySite = SiteResultsTable.isBinaryKey + siteurl;
                             String isBinaryStr = props[isBinarySite];
@@ -226,7 +226,7 @@ namespace WebsiteMonitor
                     // delete the properties file
                     File.Delete(filepath);
                     // clear the downloaded contents
-                    String dirpath = hs.getTreeCacheFolder(siteTitle);
+                    String dirpath = spider.getTreeCacheFolder(siteTitle);
                     Directory.Delete(dirpath, true);
                     LoadData();
                 }
@@ -245,15 +245,15 @@ namespace WebsiteMonitor
                 // the WebBrowser control needs a single-threaded apartment.
                 var th = new Thread(() =>
                 {
-                    FennovanBrowser vb = new FennovanBrowser(url.ToString());
-                    WebBrowser wb = vb.getWebBrowserControl();
+                    FennovanBrowser browser = new FennovanBrowser(url.ToString());
+                    WebBrowser htmlBrowser = browser.getWebBrowserControl();
                     // DocumentCompleted is raised on the browser's thread, not the UI thread, so
                     // the table is updated through updateViewed.
-                    wb.DocumentCompleted += browser_DocumentCompleted;
-                    vb.Show();
-                    vb.BringToFront();
+                    htmlBrowser.DocumentCompleted += browser_DocumentCompleted;
+                    browser.Show();
+                    browser.BringToFront();
                     // The loop, and with it the thread, ends when the window closes.
-                    System.Windows.Forms.Application.Run(vb);
+                    System.Windows.Forms.Application.Run(browser);
                 });
 
                 th.SetApartmentState(ApartmentState.STA);
@@ -311,7 +311,7 @@ namespace WebsiteMonitor
                     {
                         if (e.Url.ToString().StartsWith("http"))
                         {
-                            viewedKey = SiteResultsTable.viewedKey + hs.getFilename(e.Url.ToString());
+                            viewedKey = SiteResultsTable.viewedKey + spider.getFilename(e.Url.ToString());
                             props.Set(viewedKey, DateTime.Now.ToString());
                         }
                     }
@@ -325,7 +325,7 @@ namespace WebsiteMonitor
                         if (key.Equals(viewedKey))
                         {
                             String filename = key.Substring(SiteResultsTable.viewedKey.Length);
-                            url = hs.getUrl(filename);
+                            url = spider.getUrl(filename);
                             break;
                         }
                     }
@@ -372,8 +372,8 @@ namespace WebsiteMonitor
         {
             String path = Paths.MAIN_FOLDER + Path.DirectorySeparatorChar + "help\\siteresults.htm";
             Uri helpUrl = new Uri(path);
-            FennovanBrowser vb = new FennovanBrowser(helpUrl.ToString());
-            vb.Show();
+            FennovanBrowser browser = new FennovanBrowser(helpUrl.ToString());
+            browser.Show();
         }
 
         private void listViewResults_ColumnClick(object sender, ColumnClickEventArgs e)
@@ -427,7 +427,7 @@ namespace WebsiteMonitor
                     String url = lvwItem.Text;
                     String favorites_filepath = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + "favorites";
                     NameValueCollection props = UtilityMethods.loadProperties(favorites_filepath);
-                    String favoriteKey = SiteResultsTable.favoritesKey + hs.getFilename(url);
+                    String favoriteKey = SiteResultsTable.favoritesKey + spider.getFilename(url);
                     // Removing a key that is not present does nothing.
                     props.Remove(favoriteKey);
                     UtilityMethods.saveProperties(props, favorites_filepath, "");
@@ -458,7 +458,7 @@ namespace WebsiteMonitor
                     String url = lvwItem.Text;
                     String favorites_filepath = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + "favorites";
                     NameValueCollection props = UtilityMethods.loadProperties(favorites_filepath);
-                    String favoriteKey = SiteResultsTable.favoritesKey + hs.getFilename(url);
+                    String favoriteKey = SiteResultsTable.favoritesKey + spider.getFilename(url);
                     props.Set(favoriteKey, siteTitle);
                     UtilityMethods.saveProperties(props, favorites_filepath, "");
                     lvwItem.ImageIndex = 0;
@@ -575,7 +575,7 @@ namespace WebsiteMonitor
                     {
                         ListViewItem lvwItem = listViewResults.Items[index];
                         String url = lvwItem.Text;
-                        String viewedKey = SiteResultsTable.viewedKey + hs.getFilename(url);
+                        String viewedKey = SiteResultsTable.viewedKey + spider.getFilename(url);
                         props.Set(viewedKey, DateTime.Now.ToString());
                         lvwItem.SubItems[2].Text = DateTime.Now.ToString();
                         lvwItem.SubItems[2].BackColor = Color.LightGreen;
@@ -605,7 +605,7 @@ namespace WebsiteMonitor
                     {
                         ListViewItem lvwItem = listViewResults.Items[index];
                         String url = lvwItem.Text;
-                        String viewedKey = SiteResultsTable.viewedKey + hs.getFilename(url);
+                        String viewedKey = SiteResultsTable.viewedKey + spider.getFilename(url);
                         props.Set(viewedKey, "");
                         lvwItem.SubItems[2].Text = "";
                         // LightYellow matches the loader's color for a page never viewed.
@@ -650,7 +650,7 @@ namespace WebsiteMonitor
 
         private void toolStripButtonOpenFolder_Click(object sender, EventArgs e)
         {
-            String dirpath = hs.getTreeCacheFolder(siteTitle);
+            String dirpath = spider.getTreeCacheFolder(siteTitle);
             if (!Directory.Exists(dirpath))
             {
                 MessageBox.Show("The download folder has been deleted: " + dirpath);
@@ -712,7 +712,7 @@ namespace WebsiteMonitor
                             String dateUpdated = props[key.ToString()];
                             String dateViewed = props[viewedKey];
 
-                            String url = hs.getUrl(siteurl);
+                            String url = spider.getUrl(siteurl);
                             ListViewItem l = new ListViewItem(url);
                             // Without this, the per-cell BackColor values set below are ignored
                             // and the row uses the item's colors.
@@ -738,9 +738,9 @@ namespace WebsiteMonitor
                                 }
                             }
 
-                            String cachedFile = hs.getTreeCachePath(url, siteTitle, "http");
+                            String cachedFile = spider.getTreeCachePath(url, siteTitle, "http");
                             // get file type
-                            String filetype = hs.getUrl(Path.GetExtension(cachedFile));
+                            String filetype = spider.getUrl(Path.GetExtension(cachedFile));
 
                             if (filetype.Length > 4)
                                 filetype = filetype.Substring(0, 4);

@@ -763,13 +763,13 @@ namespace WebsiteMonitor
 				System.IO.FileInfo rootDir = new System.IO.FileInfo(lib.Paths.SITES_FOLDER);
 				RecursiveList recList = new RecursiveList();
 				recList.listFiles(rootDir);
-				System.Collections.ArrayList scenarioList = recList.FileList;
-				for (int i = 0; i < scenarioList.Count; i++)
+				System.Collections.ArrayList fileList = recList.FileList;
+				for (int i = 0; i < fileList.Count; i++)
 				{
-					string  currentTitle = ((System.IO.FileInfo)scenarioList[i]).Name;
+					string  currentTitle = ((System.IO.FileInfo)fileList[i]).Name;
 					if (currentTitle.Equals(siteTitle))
 					{
-						return ((System.IO.FileInfo)scenarioList[i]).FullName;
+						return ((System.IO.FileInfo)fileList[i]).FullName;
 					}
 				}
 				return "";
@@ -790,14 +790,14 @@ namespace WebsiteMonitor
 				settings_path = getSitesFilepath(title);
 
 				// I need to make the file if it doesn't exist first!
-				System.IO.FileInfo i_file = new System.IO.FileInfo(settings_path);
+				System.IO.FileInfo settingsFile = new System.IO.FileInfo(settings_path);
 
 				// The settings file is created only when the path is neither a file nor a
 				// directory. Then the whole property set is loaded, one key is replaced, and
 				// everything is saved back.
-				if ((System.IO.File.Exists(i_file.FullName) == false) && (System.IO.Directory.Exists(i_file.FullName) == false))
+				if ((System.IO.File.Exists(settingsFile.FullName) == false) && (System.IO.Directory.Exists(settingsFile.FullName) == false))
 				{
-					SupportClass1.FileSupport.CreateNewFile(i_file);
+					SupportClass1.FileSupport.CreateNewFile(settingsFile);
 				}
 
 				NameValueCollection setProp = lib.UtilityMethods.loadProperties(settings_path);

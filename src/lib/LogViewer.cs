@@ -174,10 +174,10 @@ namespace WebsiteMonitor.lib
             get
             {
                 NameValueCollection propertiesCollection = UtilityMethods.loadProperties(Paths.LOG_SETTINGS_FILEPATH);
-                string key = propertiesCollection[LogViewer.REFRESH_LOG_TIME_KEY];
+                string stored = propertiesCollection[LogViewer.REFRESH_LOG_TIME_KEY];
                 // A missing key defaults to 60 seconds; a stored value that is not a whole number
                 // makes int.Parse throw.
-                string value = (key == null) ? "60" : key;
+                string value = (stored == null) ? "60" : stored;
                 return int.Parse(value);
             }
             set

@@ -179,9 +179,9 @@ namespace WebsiteMonitor.lib
 			{
 				//Look for file using name
 				FileInfo f = new System.IO.FileInfo(Paths.TASKS_FOLDER);
-				RecursiveList rL = new RecursiveList();
-				rL.listFiles(f);
-				ArrayList input = rL.FileList;
+				RecursiveList recList = new RecursiveList();
+				recList.listFiles(f);
+				ArrayList input = recList.FileList;
 				for (int atFile = 0; atFile < input.Count; atFile++)
 				{
 					string filename = ((FileInfo) input[atFile]).Name;
@@ -205,9 +205,9 @@ namespace WebsiteMonitor.lib
 			{
 				//Look for file using name
 				FileInfo f = new System.IO.FileInfo(Paths.SCHEDULES_FOLDER);
-				RecursiveList rL = new RecursiveList();
-				rL.listFiles(f);
-				ArrayList input = rL.FileList;
+				RecursiveList recList = new RecursiveList();
+				recList.listFiles(f);
+				ArrayList input = recList.FileList;
 				for (int atFile = 0; atFile < input.Count; atFile++)
 				{
 					string filename = ((FileInfo) input[atFile]).Name;

@@ -92,14 +92,14 @@ namespace WebsiteMonitor.lib
 		//========== STRING METHODS
 		//=======================
 		
-		public static System.String[] parseParams(System.String params_Renamed, System.String tokenizer)
+		public static System.String[] parseParams(System.String parameters, System.String tokenizer)
 		{
 			// Returns null, not an empty array, when the input has no tokens or parsing fails.
 			System.String[] args = null;
 			try
 			{
 				//tokenizer
-				SupportClass1.Tokenizer st = new SupportClass1.Tokenizer(params_Renamed, tokenizer);
+				SupportClass1.Tokenizer st = new SupportClass1.Tokenizer(parameters, tokenizer);
 				
 				int len = st.Count;
 				args = new System.String[len];
@@ -296,11 +296,11 @@ namespace WebsiteMonitor.lib
 								System.String key = data.Substring(0, (index) - (0));
 								key = key.Trim();
 								// The value keeps its leading spaces, while the key is trimmed.
-								System.String value_Renamed = data.Substring(index + 1);
-								value_Renamed.TrimStart(new System.Char[]{});
+								System.String value = data.Substring(index + 1);
+								value.TrimStart(new System.Char[]{});
 								// Add appends rather than replaces, so a key repeated in the file
 								// yields a comma-joined value on Get.
-								props.Add(key, value_Renamed);
+								props.Add(key, value);
 							}
 						}
 						reader.Close();
