@@ -1,6 +1,5 @@
 using HtmlAgilityPack;
 using System;
-using System.Collections;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
@@ -306,7 +305,6 @@ namespace WebsiteMonitor
             this.siteSelected = this.listViewResults.SelectedItems[0].Text;
             string file = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + this.siteSelected;
             NameValueCollection siteNvc = UtilityMethods.loadProperties(file);
-            ArrayList list = new ArrayList();
             // Setting the viewed time to now makes the row turn green on reload, as long as the
             // update time is not later than now.
             string keyViewed = SiteResultsTable.viewedKey + this.spider.getFilename(url);
@@ -326,7 +324,6 @@ namespace WebsiteMonitor
             this.siteSelected = this.listViewResults.SelectedItems[0].Text;
             string file = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + this.siteSelected;
             NameValueCollection siteNvc = UtilityMethods.loadProperties(file);
-            ArrayList list = new ArrayList();
             string keyViewed = SiteResultsTable.viewedKey + this.spider.getFilename(url);
             // An empty string, not a removed key, is stored. LoadData treats it the same as never
             // viewed.
@@ -362,7 +359,6 @@ namespace WebsiteMonitor
 
         private bool isFavorite(string filename)
         {
-            bool flag;
             try
             {
                 string file = Paths.VARIABLES_FOLDER + Path.DirectorySeparatorChar + "favorites";
@@ -371,19 +367,15 @@ namespace WebsiteMonitor
                 // A missing key and an unreadable file (caught below) both give false.
                 if (siteNvc.Get(keyFavorite) == null)
                 {
-                    flag = false;
+                    return false;
                 }
-                else
-                {
-                    flag = true;
-                }
+                return true;
             }
             catch (Exception exception)
             {
                 Log.debug(exception);
-                flag = false;
+                return false;
             }
-            return flag;
         }
 
         /// <summary>
@@ -434,7 +426,7 @@ namespace WebsiteMonitor
                 {
                     // For cache files the key is the lower-cased last path segment. It only
                     // matches if the cached file name equals the stored file name.
-                    string name = e.Url.Segments.Last<string>().ToLower();
+                    string name = e.Url.Segments.Last().ToLower();
                     string keyViewed = SiteResultsTable.viewedKey + name;
                     siteNvc.Set(keyViewed, DateTime.Now.ToString());
                     UtilityMethods.saveProperties(siteNvc, file, "");
@@ -480,15 +472,12 @@ namespace WebsiteMonitor
                         string keyIsBin = SiteResultsTable.isBinaryKey + fileName;
                         // Convert.ToBoolean gives false for a null value. Any text other than true
                         // or false throws, and the catch below returns false.
-                        bool isBin = Convert.ToBoolean(siteNvc[keyIsBin]);
-                        bool flag = isBin;
-                        return flag;
+                        return Convert.ToBoolean(siteNvc[keyIsBin]);
                     }
                 }
                 catch (Exception)
                 {
-                    bool flag1 = false;
-                    return flag1;
+                    return false;
                 }
             }
             return false;

@@ -567,11 +567,8 @@ namespace WebsiteMonitor
         public string getTreeCacheFolder(string siteTitle)
         {
             string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            string wdorm = "Website DORM";
 
-            string path3 = path + Path.DirectorySeparatorChar + wdorm + Path.DirectorySeparatorChar + siteTitle;
-
-            return path3;
+            return path + Path.DirectorySeparatorChar + "Website DORM" + Path.DirectorySeparatorChar + siteTitle;
         }
         
         /// <summary>

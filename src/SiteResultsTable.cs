@@ -196,10 +196,7 @@ namespace WebsiteMonitor
 
                         if (siteurl.Equals(spider.getFilename(url)))
                         {
-                            String isBinarySite = SiteResultsTable.isBinaryKey + siteurl;
-                            String isBinaryStr = props[isBinarySite];
-                            Boolean b = Convert.ToBoolean(isBinaryStr);
-                            return b;
+                            return Convert.ToBoolean(props[SiteResultsTable.isBinaryKey + siteurl]);
                         }
                     }
                     catch (Exception)
@@ -709,7 +706,7 @@ namespace WebsiteMonitor
                             }
 
                             String viewedKey = SiteResultsTable.viewedKey + siteurl;
-                            String dateUpdated = props[key.ToString()];
+                            String dateUpdated = props[key];
                             String dateViewed = props[viewedKey];
 
                             String url = spider.getUrl(siteurl);

@@ -132,10 +132,10 @@ namespace WebsiteMonitor.lib
 				int sepIndex = 0;
 				// Empty pieces are dropped, so "a,,b" with "," gives [a, b] and a leading or
 				// trailing separator adds nothing.
-				while ((sepIndex = (rowString).IndexOf(sep, 0)) > - 1)
+				while ((sepIndex = rowString.IndexOf(sep, 0)) > - 1)
 				{
-					nextToken = (rowString).Substring(0, (sepIndex) - (0));
-					rowString = (rowString).Substring(sepIndex + sep.Length);
+					nextToken = rowString.Substring(0, sepIndex);
+					rowString = rowString.Substring(sepIndex + sep.Length);
 					
 					if (nextToken.Length > 0)
 						tokens_vector.Add(nextToken);
@@ -159,10 +159,10 @@ namespace WebsiteMonitor.lib
 			{
 				System.String nextToken = "";
 				int sepIndex = 0;
-				while ((sepIndex = (rowString).IndexOf(sep, 0)) > - 1)
+				while ((sepIndex = rowString.IndexOf(sep, 0)) > - 1)
 				{
-					nextToken = (rowString).Substring(0, (sepIndex) - (0));
-					rowString = (rowString).Substring(sepIndex + sep.Length);
+					nextToken = rowString.Substring(0, sepIndex);
+					rowString = rowString.Substring(sepIndex + sep.Length);
 					
 					if (nextToken.Length > 0)
 						tokens_vector.Add(nextToken);
@@ -197,26 +197,25 @@ namespace WebsiteMonitor.lib
 			
 			while (index != - 1)
 			{
-				index = (originalTextToBeReplaced).IndexOf(findString, start);
+				index = originalTextToBeReplaced.IndexOf(findString, start);
 				if (index != - 1)
 				{
 					if (index == 0)
 					{
 						// Searching resumes after the inserted text, so a replacement that
 						// contains findString is not matched again.
-						originalTextToBeReplaced = replaceString + (originalTextToBeReplaced).Substring(findString.Length);
+						originalTextToBeReplaced = replaceString + originalTextToBeReplaced.Substring(findString.Length);
 						start = replaceString.Length;
 					}
 					else
 					{
-						System.String a = (originalTextToBeReplaced).Substring(0, (index) - (0));
+						System.String a = originalTextToBeReplaced.Substring(0, index);
 						System.String b = replaceString;
-						System.String c = (originalTextToBeReplaced).Substring((index + findString.Length) - (0));
+						System.String c = originalTextToBeReplaced.Substring(index + findString.Length);
 						
 						originalTextToBeReplaced = a + b + c;
 						
-						System.String str_abc = a + b;
-						start = (str_abc).Length - (0);
+						start = (a + b).Length;
 					}
 				}
 				count++;
@@ -293,7 +292,7 @@ namespace WebsiteMonitor.lib
 							int index = data.IndexOf("=");
 							if (index != - 1)
 							{
-								System.String key = data.Substring(0, (index) - (0));
+								System.String key = data.Substring(0, index);
 								key = key.Trim();
 								// The value keeps its leading spaces, while the key is trimmed.
 								System.String value = data.Substring(index + 1);
