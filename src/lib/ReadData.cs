@@ -39,7 +39,7 @@ namespace WebsiteMonitor.lib
 							string filename = fileInfo.Name;
 							if (filename.IndexOf(".properties") == -1)
 							{
-								String ms = "_" + Convert.ToString((DateTime.Now.Ticks - 621355968000000000) / 10000);
+								String ms = "_" + Convert.ToString((DateTime.Now.Ticks - 621355968000000000) / TimeSpan.TicksPerMillisecond);
 								String tempFile = Paths.TEMP_FOLDER + System.IO.Path.DirectorySeparatorChar + filename + ms;
 								try
 								{
@@ -93,7 +93,7 @@ namespace WebsiteMonitor.lib
 							string filename = fileInfo.Name;
 							if (filename.IndexOf(".properties") == -1)
 							{
-								String ms = "_" + Convert.ToString((DateTime.Now.Ticks - 621355968000000000) / 10000);
+								String ms = "_" + Convert.ToString((DateTime.Now.Ticks - 621355968000000000) / TimeSpan.TicksPerMillisecond);
 								String tempFile = Paths.TEMP_FOLDER + System.IO.Path.DirectorySeparatorChar + filename + ms;
 								try
 								{
